@@ -282,12 +282,10 @@ public class camrot : MonoBehaviour
                     coinlock4.SetActive(false);
 
 
-                    // This branch switches lock2 and coinlock2, not lock3 and coinlock3, so lock3
-                    // stays shown alongside buy.
                     if (PlayerPrefs.GetInt("coins") >= 3000)
                     {
-                        lock2.SetActive(true);
-                        coinlock2.SetActive(false);
+                        lock3.SetActive(true);
+                        coinlock3.SetActive(false);
                         buy.SetActive(true);
                         play.SetActive(false);
 
@@ -308,8 +306,7 @@ public class camrot : MonoBehaviour
                 lock1.SetActive(false);
                 lock2.SetActive(false);
                 lock4.SetActive(false);
-                // Owned cars 3 and 4 leave coinlock1 switched on.
-                coinlock1.SetActive(true);
+                coinlock1.SetActive(false);
                 coinlock2.SetActive(false);
 
 
@@ -341,11 +338,9 @@ public class camrot : MonoBehaviour
 
 
 
-                // Car 4 keeps coinlock4 shown together with buy, because this branch never hides
-                // it.
                 if (PlayerPrefs.GetInt("coins") >= 4000)
                 {
-                    
+                    coinlock4.SetActive(false);
 
                     buy.SetActive(true);
                     play.SetActive(false);
@@ -367,7 +362,7 @@ public class camrot : MonoBehaviour
                 lock1.SetActive(false);
                 lock2.SetActive(false);
                 lock3.SetActive(false);
-                coinlock1.SetActive(true);
+                coinlock1.SetActive(false);
                 coinlock2.SetActive(false);
             }
         }
@@ -442,9 +437,7 @@ public class camrot : MonoBehaviour
         if (next1 == 3)
         {
             int current = PlayerPrefs.GetInt("coins");
-            // Car 3 is charged only when the balance is 3500 or more, but it is marked bought
-            // either way. For example, with 3200 coins the car unlocks and nothing is deducted.
-            if (current >= 3500)
+            if (current >= 3000)
             {
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 3000);
             }

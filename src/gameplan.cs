@@ -161,9 +161,8 @@ public class gameplan : MonoBehaviour
 
     public void showpausepanel()
     {
-        // This pause does not set timeScale to 0, so the timer and the car keep running behind the
-        // panel.
         pausepanel.SetActive(true);
+        Time.timeScale = 0;
 
         // show ad
         AdsManager.Instance.ShowUnityAdmob();

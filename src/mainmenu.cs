@@ -103,9 +103,8 @@ public class mainmenu : MonoBehaviour
 
     void Update()
     {
-        // Escape is ignored while the dialog is open. Because of this, the else branch below is
-        // never reached by the key, and no closes the dialog instead.
-        if (Input.GetKeyDown(KeyCode.Escape) && !quitdialog.activeSelf)
+        // Escape opens the dialog and, pressed again, closes it.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             isQuit = !isQuit;
 

@@ -37,6 +37,35 @@ public class carscreen : play
     }
 
     [Fact]
+    public void each_car_shows_its_own_lock_and_coin_badge_until_its_price_then_buy_and_play_once_owned()
+    {
+        start();
+        send("freemodecar");
+        for (int car = 1; car <= 4; car++)
+        {
+            send("rotatecam");
+            foreach (int coins in new[] { car * 1000 - 1, car * 1000 })
+            {
+                PlayerPrefs.SetInt("coins", coins);
+                send("wait 0");
+                bool enough = coins == car * 1000;
+                for (int i = 1; i <= 4; i++)
+                {
+                    Assert.Equal(i == car, shown("lock" + i));
+                    Assert.Equal(i == car && !enough, shown("coinlock" + i));
+                }
+                Assert.Equal(enough, shown("buy"));
+                Assert.False(shown("play"));
+            }
+            PlayerPrefs.SetInt("bought" + car, car);
+            send("wait 0");
+            for (int i = 1; i <= 4; i++) Assert.False(shown("lock" + i) || shown("coinlock" + i));
+            Assert.True(shown("play"));
+            Assert.False(shown("buy"));
+        }
+    }
+
+    [Fact]
     public void buycar_takes_the_price_and_the_car_stays_owned()
     {
         PlayerPrefs.SetInt("coins", 2500);
@@ -50,6 +79,11 @@ public class carscreen : play
         send("freemodecar", "rotatecam", "rotatecam");
         Assert.True(shown("play"));
         Assert.False(shown("lock2"));
+
+        PlayerPrefs.SetInt("coins", 3200);
+        send("rotatecam", "buycar");
+        Assert.Equal(200, PlayerPrefs.GetInt("coins"));
+        Assert.Equal(3, PlayerPrefs.GetInt("bought3"));
     }
 
     [Fact]

@@ -80,8 +80,11 @@ public class levels : play
         send("level2");
         Assert.Contains("ad shown", send("key Escape"));
         Assert.True(shown("pausepanel"));
+        send("wait 5");
+        Assert.Equal("1:40", text("timertext"));
         send("resume");
         Assert.False(shown("pausepanel"));
+        Assert.Equal(1, Time.timeScale);
 
         Assert.Contains("ad shown", send("showpausepanel"));
         send("restart");

@@ -45,7 +45,11 @@ public class menu : play
         Assert.False(shown("soundOn"));
         Assert.False(shown("soundOff"));
 
-        send("no");
+        send("key Escape");
+        Assert.False(shown("quitdialog"));
+        Assert.True(shown("soundOn") && shown("soundOff"));
+
+        send("key Escape", "no");
         Assert.False(shown("quitdialog"));
         Assert.True(shown("soundOn"));
 
