@@ -28,6 +28,7 @@ public class gameplan : MonoBehaviour
     public Text bonus;
     public GameObject rpbs;
     public static int LC, LF;
+    bool failing;
 
     void Awake()
     {
@@ -142,18 +143,17 @@ public class gameplan : MonoBehaviour
     {
         float t = starttime;
         string minutes = ((int)t / 60).ToString();
-        // For example, 125 is shown as "2:5", because the seconds are not padded to two digits.
-        string seconds = (t % 60).ToString("f0");
+        string seconds = (t % 60).ToString("00");
         timertext.text = (minutes + ":" + seconds);
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             showpausepanel();
         }
-        // After the timer reaches 0, this schedules another levelfail every frame for as long as
-        // the game keeps running.
-        if (starttime == 0)
+        // After the timer reaches 0, levelfail is scheduled once, 3 seconds later.
+        if (starttime == 0 && !failing)
         {
+            failing = true;
             Invoke("levelfail", 3);
         }
     }
@@ -240,31 +240,31 @@ public class gameplan : MonoBehaviour
         {
 
             // The level completes 3 seconds later. "lock" stores the highest level unlocked, and
-            // mainmenu reads it to remove the level locks.
+            // mainmenu reads it to remove the level locks, so a replayed level never lowers it.
             Invoke("levelcomp", 3);
-            PlayerPrefs.SetInt("lock", 2);
+            PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 2));
         }
 
         if (com1.gameObject.tag == "com2")
         {
 
             Invoke("levelcomp", 3);
-            PlayerPrefs.SetInt("lock", 3);
+            PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 3));
         }
         if (com1.gameObject.tag == "com3")
         {
             Invoke("levelcomp", 3);
-            PlayerPrefs.SetInt("lock", 4);
+            PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 4));
         }
         if (com1.gameObject.tag == "com4")
         {
             Invoke("levelcomp", 3);
-            PlayerPrefs.SetInt("lock", 5);
+            PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 5));
         }
         if (com1.gameObject.tag == "com5")
         {
             Invoke("levelcomp", 3);
-            PlayerPrefs.SetInt("lock", 6);
+            PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 6));
         }
         if (com1.gameObject.tag == "s1")
         {

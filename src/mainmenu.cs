@@ -121,9 +121,8 @@ public class mainmenu : MonoBehaviour
             {
                 quitdialog.SetActive(false);
                 isQuit = false;
-                // Both icons are switched on here, not just the one that matches the saved volume.
-                soundOn.gameObject.SetActive(true);
-                soundOff.gameObject.SetActive(true);
+                soundOn.gameObject.SetActive(AudioListener.volume > 0);
+                soundOff.gameObject.SetActive(AudioListener.volume == 0);
                 Time.timeScale = 1;
             }
         }
@@ -176,8 +175,8 @@ public class mainmenu : MonoBehaviour
     {
         quitdialog.SetActive(false);
         isQuit = false;
-        soundOn.gameObject.SetActive(true);
-        soundOff.gameObject.SetActive(true);
+        soundOn.gameObject.SetActive(AudioListener.volume > 0);
+        soundOff.gameObject.SetActive(AudioListener.volume == 0);
         Time.timeScale = 1;
     }
 

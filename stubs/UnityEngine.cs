@@ -113,7 +113,11 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
-        public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+    }
+
+    public static class Mathf
+    {
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     public static class Time

@@ -16,19 +16,22 @@ public class levels : play
         Assert.Equal("0:44", text("timertext"));
 
         send("wait 44");
-        Assert.Equal("0:0", text("timertext"));
+        Assert.Equal("0:00", text("timertext"));
         send("wait 2.5");
         Assert.False(shown("lvlfail"));
         Assert.Contains("ad shown", send("wait 0.1"));
         Assert.True(shown("lvlfail"));
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, PlayerPrefs.GetInt("nissan"));
+
+        send("key Escape");
+        Assert.DoesNotContain("ad shown", send("resume", "wait 3.5"));
     }
 
     [Fact]
     public void each_scene_has_its_own_start_time()
     {
-        foreach (var (scene, time) in new[] { (2, "1:40"), (3, "1:20"), (5, "1:20"), (6, "0:45"), (7, "5:0") })
+        foreach (var (scene, time) in new[] { (2, "1:40"), (3, "1:20"), (5, "1:20"), (6, "0:45"), (7, "5:00") })
         {
             start();
             send("level" + scene);
@@ -71,6 +74,8 @@ public class levels : play
             send("hit com" + i);
             Assert.Equal(i + 1, PlayerPrefs.GetInt("lock"));
         }
+        send("hit com1");
+        Assert.Equal(6, PlayerPrefs.GetInt("lock"));
     }
 
     [Fact]

@@ -47,7 +47,8 @@ public class menu : play
 
         send("key Escape");
         Assert.False(shown("quitdialog"));
-        Assert.True(shown("soundOn") && shown("soundOff"));
+        Assert.True(shown("soundOn"));
+        Assert.False(shown("soundOff"));
 
         send("key Escape", "no");
         Assert.False(shown("quitdialog"));
