@@ -1,7 +1,4 @@
 using UnityEngine;
-using DG;
-using DG.Tweening;
-using SimpleJSON;
 
 using UnityEngine.UI;
 

@@ -1,11 +1,5 @@
 using UnityEngine;
-using UnityEngine.Events;
-using DG;
-using DG.Tweening;
-using SimpleJSON;
-using UnityEngine.Advertisements;
 
-using UnityEngine.UI;
 
 /// <summary>
 /// Main menu. It handles the sound toggle, the quit dialog, the unlocking of level buttons from the

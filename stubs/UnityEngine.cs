@@ -268,4 +268,3 @@ namespace UnityEngine.UI
     }
 }
 
-namespace UnityEngine.Events { }
