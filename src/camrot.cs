@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Car-selection screen controller. next1 is the index of the car on show, 0 to 4, and Update
+/// Car-selection screen controller. carIndex is the index of the car on show, 0 to 4, and Update
 /// redraws every lock, price badge and button from it and from saved prefs each frame.
 /// </summary>
 public class camrot : MonoBehaviour
@@ -24,7 +24,7 @@ public class camrot : MonoBehaviour
     /// Car index 0 to 4. Only the nextend and previousend buttons keep it in range, because
     /// rotatecam and rotatecam2 do no bounds check.
     /// </summary>
-    private int next1 = 0;
+    private int carIndex = 0;
     /// <summary>
     /// Fixed at 1, so the branch in Start that hides lock2 and buy never runs.
     /// </summary>
@@ -71,31 +71,31 @@ public class camrot : MonoBehaviour
 
 
     /// <summary>
-    /// Every branch loads scene 7. When next1 is outside 0 to 4, nothing happens.
+    /// Every branch loads scene 7. When carIndex is outside 0 to 4, nothing happens.
     /// </summary>
     public void restart2()
     {
-        if (next1 == 0)
+        if (carIndex == 0)
         {
             Time.timeScale = 1;
             Application.LoadLevel(7);
         }
-        if (next1 == 1)
+        if (carIndex == 1)
         {
             Time.timeScale = 1;
             Application.LoadLevel(7);
         }
-        if (next1 == 2)
+        if (carIndex == 2)
         {
             Application.LoadLevel(7);
             Time.timeScale = 1;
         }
-        if (next1 == 3)
+        if (carIndex == 3)
         {
             Application.LoadLevel(7);
             Time.timeScale = 1;
         }
-        if (next1 == 4)
+        if (carIndex == 4)
         {
             Application.LoadLevel(7);
             Time.timeScale = 1;
@@ -116,7 +116,7 @@ public class camrot : MonoBehaviour
         nextend.SetActive(true);
         previousend.SetActive(true);
 
-        if (next1 == 0)
+        if (carIndex == 0)
         {
             lock1.SetActive(false);
             targetpoint.SetActive(true);
@@ -135,7 +135,7 @@ public class camrot : MonoBehaviour
             coinlock3.SetActive(false);
             coinlock4.SetActive(false);
         }
-        if (next1 == 1)
+        if (carIndex == 1)
         {
             targetpoint.SetActive(false);
             targetpoint1.SetActive(true);
@@ -196,7 +196,7 @@ public class camrot : MonoBehaviour
             }
 
         }
-        if (next1 == 2)
+        if (carIndex == 2)
         {
             targetpoint.SetActive(false);
             targetpoint1.SetActive(false);
@@ -256,7 +256,7 @@ public class camrot : MonoBehaviour
 
             }
         }
-        if (next1 == 3)
+        if (carIndex == 3)
         {
             targetpoint.SetActive(false);
             targetpoint1.SetActive(false);
@@ -309,7 +309,7 @@ public class camrot : MonoBehaviour
 
             }
         }
-        if (next1 == 4)
+        if (carIndex == 4)
         {
             targetpoint.SetActive(false);
             targetpoint1.SetActive(false);
@@ -377,16 +377,16 @@ public class camrot : MonoBehaviour
         carselecbtns.SetActive(false);
         mainbg.SetActive(true);
 
-        next1 = 0;
+        carIndex = 0;
     }
 
     /// <summary>
-    /// There is no lower bound. The disabled previousend button is the only thing that stops next1
+    /// There is no lower bound. The disabled previousend button is the only thing that stops carIndex
     /// going below 0.
     /// </summary>
     public void rotatecam2()
     {
-        next1 -= 1;
+        carIndex -= 1;
         
     }
 
@@ -395,18 +395,18 @@ public class camrot : MonoBehaviour
     /// </summary>
     public void rotatecam()
     {
-        next1 += 1;;
+        carIndex += 1;
        
-        if (next1 == 1)
+        if (carIndex == 1)
         {
             print("First car");
         }
 
-        if (next1 == 2)
+        if (carIndex == 2)
         {
             print("second car ");
         }
-        if (next1 == 3)
+        if (carIndex == 3)
         {
             print("Third car ");
         }
@@ -419,19 +419,19 @@ public class camrot : MonoBehaviour
     /// </summary>
     public void buycar()
     {
-        if (next1 == 1)
+        if (carIndex == 1)
         {
             PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 1000);
             lock1.SetActive(false);
             PlayerPrefs.SetInt("bought1", 1);
         }
-        if (next1 == 2)
+        if (carIndex == 2)
         {
             PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 2000);
             lock2.SetActive(false);
             PlayerPrefs.SetInt("bought2", 2);
         }
-        if (next1 == 3)
+        if (carIndex == 3)
         {
             int current = PlayerPrefs.GetInt("coins");
             if (current >= 3000)
@@ -441,7 +441,7 @@ public class camrot : MonoBehaviour
             lock3.SetActive(false);
             PlayerPrefs.SetInt("bought3", 3);
         }
-        if (next1 == 4)
+        if (carIndex == 4)
         {
             // Car 4 is also marked bought when the balance is below 4000, in which case no coins
             // are taken.
@@ -462,9 +462,9 @@ public class camrot : MonoBehaviour
     {
         if (Application.isEditor)
         {
-            PlayerPrefs.SetInt("bought" + next1, next1);
+            PlayerPrefs.SetInt("bought" + carIndex, carIndex);
             buy.SetActive(false);
-            print("Key: bought" + next1 + "   Value: " + next1);
+            print("Key: bought" + carIndex + "   Value: " + carIndex);
         }
     }
     void videoTxtOff()
@@ -508,14 +508,14 @@ public class camrot : MonoBehaviour
     /// </summary>
     public void level1()
     {
-        if (next1 == 0)
+        if (carIndex == 0)
         {
             PlayerPrefs.SetInt("hummer", 1);
             Application.LoadLevel(7);
         }
 
         
-        if (next1 == 1)
+        if (carIndex == 1)
         {
             PlayerPrefs.SetInt("pickup", 1);
            
@@ -523,20 +523,20 @@ public class camrot : MonoBehaviour
             Application.LoadLevel(7);
             
         }
-        if (next1 == 2)
+        if (carIndex == 2)
         {
             PlayerPrefs.SetInt("nissan", 1);
             Application.LoadLevel(7);
             
         }
-        if (next1 == 3)
+        if (carIndex == 3)
         {
             PlayerPrefs.SetInt("vego", 1);
             Application.LoadLevel(7);
 
             
         }
-        if (next1 == 4)
+        if (carIndex == 4)
         {
             PlayerPrefs.SetInt("pickup4x4", 1);
             Application.LoadLevel(7);

@@ -219,11 +219,11 @@ public class gameplan : MonoBehaviour
         AdsManager.Instance.ShowUnityAdmob();
     }
     
-    void OnTriggerEnter(Collider com1)
+    void OnTriggerEnter(Collider other)
     {
-        if (com1.gameObject.tag == "Coins")
+        if (other.gameObject.tag == "Coins")
         {
-            com1.gameObject.SetActive(false);
+            other.gameObject.SetActive(false);
             coinsound.Play();
 
             // Each coin adds 50. The score shown is the saved balance plus the coins collected so
@@ -233,7 +233,7 @@ public class gameplan : MonoBehaviour
             OnscreenScore.text = (PlayerPrefs.GetInt("coins") + coins).ToString();
         }
         // levelcom
-        if (com1.gameObject.tag == "com1")
+        if (other.gameObject.tag == "com1")
         {
 
             // The level completes 3 seconds later. "lock" stores the highest level unlocked, and
@@ -242,51 +242,51 @@ public class gameplan : MonoBehaviour
             PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 2));
         }
 
-        if (com1.gameObject.tag == "com2")
+        if (other.gameObject.tag == "com2")
         {
 
             Invoke("levelcomp", 3);
             PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 3));
         }
-        if (com1.gameObject.tag == "com3")
+        if (other.gameObject.tag == "com3")
         {
             Invoke("levelcomp", 3);
             PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 4));
         }
-        if (com1.gameObject.tag == "com4")
+        if (other.gameObject.tag == "com4")
         {
             Invoke("levelcomp", 3);
             PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 5));
         }
-        if (com1.gameObject.tag == "com5")
+        if (other.gameObject.tag == "com5")
         {
             Invoke("levelcomp", 3);
             PlayerPrefs.SetInt("lock", Mathf.Max(PlayerPrefs.GetInt("lock"), 6));
         }
-        if (com1.gameObject.tag == "s1")
+        if (other.gameObject.tag == "s1")
         {
             speedlow = 1;
             rpbs.SetActive(true);
             print("Hit cam");
         }
 
-        if (com1.gameObject.tag == "target1")
+        if (other.gameObject.tag == "target1")
         {
             Destroy(target1);
         }
-        if (com1.gameObject.tag == "target2")
+        if (other.gameObject.tag == "target2")
         {
             Destroy(target2);
         }
-        if (com1.gameObject.tag == "target3")
+        if (other.gameObject.tag == "target3")
         {
             Destroy(target3);
         }
-        if (com1.gameObject.tag == "target4")
+        if (other.gameObject.tag == "target4")
         {
             Destroy(target4);
         }
-        if (com1.gameObject.tag == "target5")
+        if (other.gameObject.tag == "target5")
         {
             Destroy(target5);
         }
