@@ -433,8 +433,7 @@ public class camrot : MonoBehaviour
         }
         if (carIndex == 3)
         {
-            int current = PlayerPrefs.GetInt("coins");
-            if (current >= 3000)
+            if (PlayerPrefs.GetInt("coins") >= 3000)
             {
                 PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 3000);
             }

@@ -138,9 +138,8 @@ public class gameplan : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float t = starttime;
-        string minutes = ((int)t / 60).ToString();
-        string seconds = (t % 60).ToString("00");
+        string minutes = ((int)starttime / 60).ToString();
+        string seconds = (starttime % 60).ToString("00");
         timertext.text = (minutes + ":" + seconds);
 
         if (Input.GetKeyDown(KeyCode.Escape))
